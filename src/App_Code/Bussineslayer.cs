@@ -75,4 +75,40 @@ public class Bussineslayer
     {
         return get_data("SELECT * FROM faculty WHERE email='" + email.Replace("'", "''") + "' AND password='" + password.Replace("'", "''") + "'");
     }
+
+    /******fill account settings faculty: the faculty row******/
+    public DataTable fill_account_settings_faculty(int user_id)
+    {
+        return get_data("SELECT * FROM faculty WHERE user_id=" + user_id);
+    }
+
+    /******check unique email: true when another row of the table holds the email******/
+    public bool check_unique_email_account_settings(string email, int user_id, string table_name)
+    {
+        return get_data("SELECT user_id FROM " + table_name + " WHERE email='" + email.Replace("'", "''") + "' AND user_id<>" + user_id).Rows.Count > 0;
+    }
+
+    /******check current password: true when the stored hash matches******/
+    public bool check_current_password(string password, int user_id, string table_name)
+    {
+        return get_data("SELECT user_id FROM " + table_name + " WHERE password='" + password + "' AND user_id=" + user_id).Rows.Count == 1;
+    }
+
+    /******change password******/
+    public bool change_password(string password, int user_id, string table_name)
+    {
+        return execute("UPDATE " + table_name + " SET password='" + password + "' WHERE user_id=" + user_id) == 1;
+    }
+
+    /******get profile image: the stored path******/
+    public string get_profile_image(int user_id, string user_type)
+    {
+        return get_data("SELECT profile_image FROM " + user_type + " WHERE user_id=" + user_id).Rows[0]["profile_image"].ToString();
+    }
+
+    /******change profile image******/
+    public bool chage_profile_image(string profile_image_path, int user_id, string user_type)
+    {
+        return execute("UPDATE " + user_type + " SET profile_image='" + profile_image_path.Replace("'", "''") + "' WHERE user_id=" + user_id) == 1;
+    }
 }

@@ -111,4 +111,16 @@ public class Bussineslayer
     {
         return execute("UPDATE " + user_type + " SET profile_image='" + profile_image_path.Replace("'", "''") + "' WHERE user_id=" + user_id) == 1;
     }
+
+    /******get materials: the faculty member's rows of subject_materials******/
+    public DataTable get_materials(int user_id)
+    {
+        return get_data("SELECT * FROM subject_materials WHERE fk_user_id=" + user_id);
+    }
+
+    /******insert materials link******/
+    public bool insert_materials_link(int user_id, int subject_id, string material_title, string filepath)
+    {
+        return execute("INSERT INTO subject_materials (fk_user_id, fk_subject_id, material_title, filepath) VALUES (" + user_id + ", " + subject_id + ", '" + material_title.Replace("'", "''") + "', '" + filepath + "')") == 1;
+    }
 }

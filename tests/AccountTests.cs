@@ -14,8 +14,7 @@ public class AccountTests
     [Fact]
     public void account_change_is_saved_and_shown_again_and_a_used_email_refused()
     {
-        var browser = new Browser();
-        browser.sign_in("ravi.kumar@example.com", "password2");
+        var browser = Browser.signed_in("ravi.kumar@example.com", "password2");
         Assert.Contains("Your data changed successfully.", update_account(browser, "Ravindra", "Kumaran", "ravi.k@example.com", "M.Sc"));
         string html = browser.get("Faculty/account_settings.aspx");
         Assert.Contains("value=\"Ravindra\"", html);
@@ -39,8 +38,7 @@ public class AccountTests
     [Fact]
     public void password_change_is_checked_and_the_new_one_signs_in()
     {
-        var browser = new Browser();
-        browser.sign_in("ravi.kumar@example.com", "password2");
+        var browser = Browser.signed_in("ravi.kumar@example.com", "password2");
         Assert.Contains("The current password is wrong.", change_password(browser, "wrong1", "secret7", "secret7"));
         Assert.Contains("The new password must have at least 6 characters.", change_password(browser, "password2", "short", "short"));
         Assert.Contains("The new passwords do not match.", change_password(browser, "password2", "secret7", "secret8"));
@@ -48,8 +46,7 @@ public class AccountTests
 
         Assert.Contains("Your password changed successfully!", change_password(browser, "password2", "secret7", "secret7"));
         Assert.Contains("Wrong email or password.", new Browser().sign_in("ravi.kumar@example.com", "password2"));
-        var again = new Browser();
-        again.sign_in("ravi.kumar@example.com", "secret7");
+        var again = Browser.signed_in("ravi.kumar@example.com", "secret7");
         Assert.EndsWith("/Faculty/faculty_home.aspx", again.url.AbsolutePath);
         Assert.Contains("Your password changed successfully!", change_password(again, "secret7", "password2", "password2"));
     }
@@ -63,8 +60,7 @@ public class AccountTests
     [Fact]
     public void png_becomes_the_profile_image()
     {
-        var browser = new Browser();
-        browser.sign_in("asha.mehta@example.com", "password1");
+        var browser = Browser.signed_in();
         Assert.Contains("Your profile image changed successfully.", upload_image(browser, "me.png", Encoding.ASCII.GetBytes("a png image")));
         Assert.Contains("src=\"../images/faculty_profile_images/1.png\"", browser.get("Faculty/change_profile_image.aspx"));
         Assert.Equal("a png image", browser.get("images/faculty_profile_images/1.png"));
@@ -73,8 +69,7 @@ public class AccountTests
     [Fact]
     public void profile_image_of_wrong_type_none_or_over_5_mb_is_refused()
     {
-        var browser = new Browser();
-        browser.sign_in("asha.mehta@example.com", "password1");
+        var browser = Browser.signed_in();
         Assert.Contains("Please select a valid file. File allowed only .jpg, .jpeg, .png", upload_image(browser, "me.gif", new byte[] { 1 }));
         browser.get("Faculty/change_profile_image.aspx");
         Assert.Contains("Please select a file.", browser.post(("btn_change_profile_image", "Change")));

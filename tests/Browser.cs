@@ -61,11 +61,29 @@ public class Browser
         return post(("TextBox_email", email), ("TextBox_password", password), ("Button_login", "Login"));
     }
 
+    public static Browser signed_in(string email = "asha.mehta@example.com", string password = "password1")
+    {
+        var browser = new Browser();
+        browser.sign_in(email, password);
+        return browser;
+    }
+
     /******the name of a control in the grid row that holds a text******/
     public string row_control(string text, string control)
     {
-        var row = Regex.Matches(html, "<tr.*?</tr>", RegexOptions.Singleline).First(tr => tr.Value.Contains(text));
-        return Regex.Match(row.Value, "name=\"([^\"]*" + control + ")\"").Groups[1].Value;
+        return Regex.Match(row(text), "name=\"([^\"]*" + control + ")\"").Groups[1].Value;
+    }
+
+    /******post back as the __doPostBack button of the grid row that holds a text does******/
+    public string post_row_command(string text)
+    {
+        Match call = Regex.Match(row(text), "__doPostBack\\(&#39;(.*?)&#39;,&#39;(.*?)&#39;\\)");
+        return post(("__EVENTTARGET", call.Groups[1].Value), ("__EVENTARGUMENT", call.Groups[2].Value));
+    }
+
+    string row(string text)
+    {
+        return Regex.Matches(html, "<tr.*?</tr>", RegexOptions.Singleline).First(tr => tr.Value.Contains(text)).Value;
     }
 
     string answer(HttpResponseMessage response)

@@ -11,17 +11,10 @@ public class MaterialsTests
         return browser.post(("TextBox_material_title", title), ("FileUpload_add_materials", (file_name, Encoding.ASCII.GetBytes(title))), ("btn_change", "Upload"));
     }
 
-    static Browser signed_in()
-    {
-        var browser = new Browser();
-        browser.sign_in("asha.mehta@example.com", "password1");
-        return browser;
-    }
-
     [Fact]
     public void materials_are_added_listed_and_stored()
     {
-        var browser = signed_in();
+        var browser = Browser.signed_in();
         Assert.Contains("Material add successfully!", add_material(browser, "Routing notes", "routing.pdf"));
         string html = add_material(browser, "Switching slides", "switching.docx");
         Assert.Contains("Routing notes", html);
@@ -33,7 +26,7 @@ public class MaterialsTests
     [Fact]
     public void material_of_wrong_type_or_none_is_refused()
     {
-        var browser = signed_in();
+        var browser = Browser.signed_in();
         Assert.Contains("Please select a valid file. File allowed only .pdf, .doc, .docx, .ppt, .pptx, .xls, .xlsx", add_material(browser, "Script", "run.exe"));
         Assert.Contains("Please select a file.", browser.post(("TextBox_material_title", "Nothing"), ("btn_change", "Upload")));
     }
@@ -41,7 +34,7 @@ public class MaterialsTests
     [Fact]
     public void checked_material_is_deleted_and_none_checked_is_refused()
     {
-        var browser = signed_in();
+        var browser = Browser.signed_in();
         add_material(browser, "Old quiz", "old.pdf");
         add_material(browser, "New quiz", "new.pdf");
         string html = browser.post((browser.row_control("Old quiz", "CheckBox_delete_material"), "on"), ("Button_delete", "Delete"));

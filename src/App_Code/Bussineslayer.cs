@@ -123,4 +123,53 @@ public class Bussineslayer
     {
         return execute("INSERT INTO subject_materials (fk_user_id, fk_subject_id, material_title, filepath) VALUES (" + user_id + ", " + subject_id + ", '" + material_title.Replace("'", "''") + "', '" + filepath + "')") == 1;
     }
+
+    /******get question detail: the subject's questions******/
+    public DataTable getquestiondetail(int subject_id)
+    {
+        return get_data("SELECT * FROM questions WHERE fk_subject_id=" + subject_id);
+    }
+
+    /******get question detail by id******/
+    public Question getquestiondetailbyid_variable(string question_id)
+    {
+        DataRow row = get_data("SELECT * FROM questions WHERE question_id=" + Convert.ToInt32(question_id)).Rows[0];
+        Question question = new Question();
+        question.question_id = row["question_id"].ToString();
+        question.fk_subject_id = row["fk_subject_id"].ToString();
+        question.question = row["question"].ToString();
+        question.optionA = row["optionA"].ToString();
+        question.optionB = row["optionB"].ToString();
+        question.optionC = row["optionC"].ToString();
+        question.optionD = row["optionD"].ToString();
+        question.correct_answer = row["correct_answer"].ToString();
+        question.question_type = row["question_type"].ToString();
+        question.marks = row["marks"].ToString();
+        return question;
+    }
+
+    /******get latest id: the last id the table has given, 0 when none******/
+    public int getlatestid(string table_name)
+    {
+        DataTable dt = get_data("SELECT seq FROM sqlite_sequence WHERE name='" + table_name + "'");
+        return dt.Rows.Count == 0 ? 0 : Convert.ToInt32(dt.Rows[0]["seq"]);
+    }
+
+    /******check all option different: true when two options are the same******/
+    public bool check_all_option_different(string optionA, string optionB, string optionC, string optionD)
+    {
+        return optionA == optionB || optionA == optionC || optionA == optionD || optionB == optionC || optionB == optionD || optionC == optionD;
+    }
+
+    /******check correct answer: true when it is none of the four options******/
+    public bool check_correct_answer_match_with_all_four_option(string optionA, string optionB, string optionC, string optionD, string correct_answer)
+    {
+        return correct_answer != optionA && correct_answer != optionB && correct_answer != optionC && correct_answer != optionD;
+    }
+
+    /******check unique question: true when the text is already stored******/
+    public bool check_unique_question(string question)
+    {
+        return get_data("SELECT question_id FROM questions WHERE question='" + question.Replace("'", "''") + "'").Rows.Count > 0;
+    }
 }

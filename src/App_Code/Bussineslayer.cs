@@ -172,4 +172,34 @@ public class Bussineslayer
     {
         return get_data("SELECT question_id FROM questions WHERE question='" + question.Replace("'", "''") + "'").Rows.Count > 0;
     }
+
+    /******get faculty data: the faculty row******/
+    public DataTable getfacultydata(int user_id)
+    {
+        return fill_account_settings_faculty(user_id);
+    }
+
+    /******get subject name by id******/
+    public string get_subject_name_by_id(int subject_id)
+    {
+        return get_data("SELECT subject_name FROM subject WHERE subject_id=" + subject_id).Rows[0]["subject_name"].ToString();
+    }
+
+    /******get set real exam detail: the subject's exams, null when the database cannot be read******/
+    public DataTable get_set_real_exam_detail(int subject_id)
+    {
+        return get_data("SELECT * FROM set_real_exam WHERE fk_subject_id=" + subject_id);
+    }
+
+    /******check real exam already set: true when an exam of the subject is active******/
+    public bool check_real_exam_alreay_set_or_not(int subject_id)
+    {
+        return get_data("SELECT id FROM set_real_exam WHERE active=1 AND fk_subject_id=" + subject_id).Rows.Count > 0;
+    }
+
+    /******get total real question in subject******/
+    public int get_total_real_question_in_subject(int subject_id)
+    {
+        return Convert.ToInt32(get_data("SELECT COUNT(*) FROM questions WHERE question_type=1 AND fk_subject_id=" + subject_id).Rows[0][0]);
+    }
 }

@@ -163,9 +163,9 @@ public partial class Faculty_set_exam : System.Web.UI.Page
         TextBox_exam_expire_date_time.Text = "";
         TextBox_total_question.Text = "";
 
-        DropDownList_hours.SelectedValue = "0";
-        DropDownList_minute.SelectedValue = "0";
-        DropDownList_second.SelectedValue = "0";
+        DropDownList_hours.SelectedValue = "00";
+        DropDownList_minute.SelectedValue = "00";
+        DropDownList_second.SelectedValue = "00";
     }
 
     protected void CustomValidator_valid_time_ServerValidate(object source, ServerValidateEventArgs args)
@@ -177,7 +177,7 @@ public partial class Faculty_set_exam : System.Web.UI.Page
     }
     protected void Button_back_Click(object sender, EventArgs e)
     {
-        Response.Redirect("../Faculty/Default.aspx");
+        Response.Redirect("../Faculty/faculty_home.aspx");
     }
 
     /* Valdiation for checking exam expire date time is not valid or not */

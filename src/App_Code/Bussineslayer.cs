@@ -73,7 +73,7 @@ public class Bussineslayer
     /******faculty login: the faculty row of that email and password hash******/
     public DataTable faculty_login(string email, string password)
     {
-        return get_data("SELECT * FROM faculty WHERE email='" + email.Replace("'", "''") + "' AND password='" + password.Replace("'", "''") + "'");
+        return get_data("SELECT * FROM faculty WHERE email='" + email.Replace("'", "''") + "' AND password='" + password + "'");
     }
 
     /******fill account settings faculty: the faculty row******/

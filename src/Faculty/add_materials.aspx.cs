@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 public partial class Faculty_add_materials : System.Web.UI.Page
 {
     Bussineslayer bl = new Bussineslayer();
-    static int subject_id;
+    int subject_id;
     protected void Page_Load(object sender, EventArgs e)
     {
         string user_login_status = Login_As.login_user_type;

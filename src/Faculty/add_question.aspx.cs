@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 public partial class Faculty_add_question : System.Web.UI.Page
 {
     Bussineslayer bl = new Bussineslayer();
-    static int session_subject_id;
+    int session_subject_id;
     protected void Page_Load(object sender, EventArgs e)
     {
         string user_login_status = Login_As.login_user_type;

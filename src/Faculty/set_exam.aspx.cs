@@ -55,7 +55,7 @@ public partial class Faculty_set_exam : System.Web.UI.Page
         /* This load function run at first time. */
     }
 
-    private static int session_subject_id;
+    private int session_subject_id;
 
     public void fillgrid()
     {

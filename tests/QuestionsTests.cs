@@ -39,10 +39,14 @@ public class QuestionsTests
         add_question(browser, "What is ARP?");
         Assert.Contains("value=\"What is ARP?\"", browser.post_row_command("What is ARP?"));
         string html = browser.post(("TextBox_question", "What does ARP resolve?"), ("TextBox_optionA", "A"), ("TextBox_optionB", "B"),
-            ("TextBox_optionC", "C"), ("TextBox_optionD", "D"), ("TextBox_correct_answer", "C"), ("btn_save", "Save"));
+            ("TextBox_optionC", "C"), ("TextBox_optionD", "D"), ("TextBox_correct_answer", "C"), ("RadioButtonList_question_type", "0"),
+            ("TextBox_marks", "5"), ("btn_save", "Save"));
         Assert.Contains("Update successfully", html);
         Assert.Contains("<td>What does ARP resolve?</td><td>C</td>", html);
         Assert.DoesNotContain("What is ARP?", html);
+        html = browser.post_row_command("What does ARP resolve?");
+        Assert.Contains("value=\"5\"", html);
+        Assert.Contains("value=\"0\" checked=\"checked\"", html);
     }
 
     [Fact]

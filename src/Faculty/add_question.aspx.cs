@@ -202,8 +202,10 @@ public partial class Faculty_add_question : System.Web.UI.Page
                 string optionC = TextBox_optionC.Text.Replace("'", "''");
                 string optionD = TextBox_optionD.Text.Replace("'", "''");
                 string correct_answer = TextBox_correct_answer.Text.Replace("'", "''");
+                string question_type = RadioButtonList_question_type.SelectedValue;
+                string marks = TextBox_marks.Text.Replace("'", "''");
                 Hashtable edit_questions = new Hashtable();
-                string UPDATE_VALUE = "fk_subject_id='" + fk_subject_id + "', question='" + question + "', optionA='" + optionA + "', optionB='" + optionB + "', optionC='" + optionC + "', optionD='" + optionD + "', correct_answer='" + correct_answer + "'";
+                string UPDATE_VALUE = "fk_subject_id='" + fk_subject_id + "', question='" + question + "', optionA='" + optionA + "', optionB='" + optionB + "', optionC='" + optionC + "', optionD='" + optionD + "', correct_answer='" + correct_answer + "', question_type=" + question_type + ", marks='" + marks + "'";
                 string CONDITION = "question_id='" + question_id + "'";
                 edit_questions.Add("TABLENAME", "questions");
                 edit_questions.Add("UPDATEVALUE", UPDATE_VALUE);

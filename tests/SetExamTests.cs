@@ -40,6 +40,10 @@ public class SetExamTests
         Assert.Contains("value=\"Stop\"", browser.html);
         Assert.Contains("value=\"Start\"", browser.post((browser.row_control("Mid term", "btn_block_unblock"), "Stop")));
         Assert.Contains("Exam set Successfully!", set_exam(browser, "Second term", start, start.AddDays(2), "01", "00", "1"));
+        browser.post(("btn_update_exam", "Update exam"));
+        Assert.Contains("Exam alreay set for this subject.", browser.post((browser.row_control("Mid term", "btn_block_unblock"), "Start")));
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(browser.html, "value=\"Stop\""));
+        browser.post(("btn_back", "Back"));
         browser.post(("Button_back", "Back"));
         Assert.EndsWith("/Faculty/faculty_home.aspx", browser.url.AbsolutePath);
     }

@@ -244,6 +244,15 @@ public partial class Faculty_set_exam : System.Web.UI.Page
                 active = "1";
             }
 
+            /* At a time only one exam can Start for this subject */
+            if (active == "1" && bl.check_real_exam_alreay_set_or_not(session_subject_id))
+            {
+                label_success.Text = "Exam alreay set for this subject. At a time only one exam can Start for this subject. Please Stop the other exam first.";
+                label_success.ForeColor = System.Drawing.Color.Red;
+                label_success.Font.Bold = true;
+                return;
+            }
+
             Hashtable htable_block_unblock = new Hashtable();
             string str_active = "active=" + active + "";
             string str_id = "id=" + Id + "";

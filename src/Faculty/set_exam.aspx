@@ -37,8 +37,8 @@
             <asp:CustomValidator ID="CustomValidator_valid_time" runat="server" OnServerValidate="CustomValidator_valid_time_ServerValidate"
                 ForeColor="Red" ErrorMessage="The exam time cannot be 00:00:00." /></p>
         <p>Number of questions: <asp:TextBox ID="TextBox_total_question" runat="server" />
-            <asp:CustomValidator ID="CustomValidator2" runat="server" ControlToValidate="TextBox_total_question"
-                OnServerValidate="CustomValidator2_ServerValidate" ForeColor="Red"
+            <asp:CustomValidator ID="CustomValidator_total_question" runat="server" ControlToValidate="TextBox_total_question"
+                OnServerValidate="CustomValidator_total_question_ServerValidate" ForeColor="Red"
                 ErrorMessage="The subject has fewer real exam questions than that." /></p>
         <asp:Button ID="Button_set_exam" runat="server" Text="Set exam" OnClick="Button_set_exam_Click" />
         <asp:Button ID="btn_update_exam" runat="server" Text="Update exam" OnClick="btn_update_exam_Click" CausesValidation="false" />

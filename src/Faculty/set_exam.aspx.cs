@@ -85,10 +85,10 @@ public partial class Faculty_set_exam : System.Web.UI.Page
        DateTime today = DateTime.Now;
 
 
-        DateTimeFormatInfo dateinfo1 = new DateTimeFormatInfo();
-        dateinfo1.ShortDatePattern = "dd-MM-yyyy hh':'mm':'ss tt";
-        dateinfo1.DateSeparator = "-";
-        DateTime exam_date_time_in_date_time = Convert.ToDateTime(exam_date_time, dateinfo1);
+        DateTimeFormatInfo dateinfo = new DateTimeFormatInfo();
+        dateinfo.ShortDatePattern = "dd-MM-yyyy hh':'mm':'ss tt";
+        dateinfo.DateSeparator = "-";
+        DateTime exam_date_time_in_date_time = Convert.ToDateTime(exam_date_time, dateinfo);
 
         if (exam_date_time_in_date_time < today)
         {
@@ -137,11 +137,11 @@ public partial class Faculty_set_exam : System.Web.UI.Page
             }
             /* Check only this subject have set or not */
 
-            Hashtable htable_set_exam1 = new Hashtable();
-            htable_set_exam1.Add("TABLENAME", "set_real_exam");
-            htable_set_exam1.Add("COLUMN_NAME", "fk_subject_id, exam_title, exam_date_time, exam_expire_date_time, exam_total_time, exam_total_question, link_id");
-            htable_set_exam1.Add("COLUMN_VALUES", "'" + subject_id + "', '" + exam_title + "', '" + exam_date_time + "', '" + exam_expire_date_time + "', '" + exam_total_time + "', " + exam_total_question + ", '" + encoded_link_id + "'");
-            int ret = bl.registration(htable_set_exam1);
+            Hashtable htable_set_exam = new Hashtable();
+            htable_set_exam.Add("TABLENAME", "set_real_exam");
+            htable_set_exam.Add("COLUMN_NAME", "fk_subject_id, exam_title, exam_date_time, exam_expire_date_time, exam_total_time, exam_total_question, link_id");
+            htable_set_exam.Add("COLUMN_VALUES", "'" + subject_id + "', '" + exam_title + "', '" + exam_date_time + "', '" + exam_expire_date_time + "', '" + exam_total_time + "', " + exam_total_question + ", '" + encoded_link_id + "'");
+            int ret = bl.registration(htable_set_exam);
                        
 
             if (ret == -1)
@@ -188,15 +188,15 @@ public partial class Faculty_set_exam : System.Web.UI.Page
         string exam_date_time = TextBox_exam_date_time.Text;
 
 
-        DateTimeFormatInfo dateinfo1 = new DateTimeFormatInfo();
-        dateinfo1.ShortDatePattern = "dd-MM-yyyy hh':'mm':'ss tt";
-        dateinfo1.DateSeparator = "-";
-        DateTime exam_expire_date_time_in_date_time = Convert.ToDateTime(exam_expire_date_time, dateinfo1);
-        DateTime exam_date_time_in_date_time = Convert.ToDateTime(exam_date_time, dateinfo1);
+        DateTimeFormatInfo dateinfo = new DateTimeFormatInfo();
+        dateinfo.ShortDatePattern = "dd-MM-yyyy hh':'mm':'ss tt";
+        dateinfo.DateSeparator = "-";
+        DateTime exam_expire_date_time_in_date_time = Convert.ToDateTime(exam_expire_date_time, dateinfo);
+        DateTime exam_date_time_in_date_time = Convert.ToDateTime(exam_date_time, dateinfo);
 
-        DateTime exam_expire_date_time_in_date_time_after_1_day = exam_date_time_in_date_time.AddDays(1);
+        DateTime exam_date_time_in_date_time_after_1_day = exam_date_time_in_date_time.AddDays(1);
 
-        if (exam_expire_date_time_in_date_time < exam_expire_date_time_in_date_time_after_1_day)
+        if (exam_expire_date_time_in_date_time < exam_date_time_in_date_time_after_1_day)
         {
             args.IsValid = false;
         }
@@ -259,8 +259,8 @@ public partial class Faculty_set_exam : System.Web.UI.Page
             htable_block_unblock.Add("TABLENAME", "set_real_exam");
             htable_block_unblock.Add("UPDATEVALUE", str_active);
             htable_block_unblock.Add("CONDITION", str_id);
-            int ret2 = bl.update(htable_block_unblock);
-            if (ret2 == 1)
+            int ret = bl.update(htable_block_unblock);
+            if (ret == 1)
             {
                 label_success.Text = "Stop Successfully";
                 label_success.ForeColor = System.Drawing.Color.Green;
@@ -294,7 +294,7 @@ public partial class Faculty_set_exam : System.Web.UI.Page
             }
         }
     }
-    protected void CustomValidator2_ServerValidate(object source, ServerValidateEventArgs args)
+    protected void CustomValidator_total_question_ServerValidate(object source, ServerValidateEventArgs args)
     {
         int subject_id = Convert.ToInt32(Session["subject_id"]);
         int total_real_question_in_this_subject = bl.get_total_real_question_in_subject(subject_id);

@@ -173,12 +173,6 @@ public class Bussineslayer
         return get_data("SELECT question_id FROM questions WHERE question='" + question.Replace("'", "''") + "'").Rows.Count > 0;
     }
 
-    /******get faculty data: the faculty row******/
-    public DataTable getfacultydata(int user_id)
-    {
-        return fill_account_settings_faculty(user_id);
-    }
-
     /******get subject name by id******/
     public string get_subject_name_by_id(int subject_id)
     {

@@ -45,8 +45,6 @@ public partial class Faculty_set_exam : System.Web.UI.Page
         /* This load function run at first time. */
         if (!IsPostBack)
         {
-            DataTable dt1 = bl.getfacultydata(Convert.ToInt32(Session["user_id"]));
-
             int subject_id = Convert.ToInt32(Session["subject_id"]);
             TextBox_subject.Text = bl.get_subject_name_by_id(subject_id);
 
@@ -100,8 +98,7 @@ public partial class Faculty_set_exam : System.Web.UI.Page
     {
         if (IsValid)
         {
-            string todaytime = DateTime.Now.ToString("ddMMyyyyhhmmssffff");
-            string link_id = todaytime;
+            string link_id = DateTime.Now.ToString("ddMMyyyyhhmmssffff");
             string exam_title = TextBox_exam_title.Text.Replace("'", "''");
             string subject_id = Convert.ToInt32(Session["subject_id"]).ToString();
             string exam_date_time = TextBox_exam_date_time.Text;
@@ -125,8 +122,7 @@ public partial class Faculty_set_exam : System.Web.UI.Page
             
 
             /* Check only this subject have set or not */
-            int subject_id1 = Convert.ToInt32(Session["subject_id"]);
-            bool check_real_exam_alreay_set_or_not = bl.check_real_exam_alreay_set_or_not(subject_id1);
+            bool check_real_exam_alreay_set_or_not = bl.check_real_exam_alreay_set_or_not(session_subject_id);
 
             if (check_real_exam_alreay_set_or_not)
             {
@@ -254,8 +250,8 @@ public partial class Faculty_set_exam : System.Web.UI.Page
             }
 
             Hashtable htable_block_unblock = new Hashtable();
-            string str_active = "active=" + active + "";
-            string str_id = "id=" + Id + "";
+            string str_active = "active=" + active;
+            string str_id = "id=" + Id;
             htable_block_unblock.Add("TABLENAME", "set_real_exam");
             htable_block_unblock.Add("UPDATEVALUE", str_active);
             htable_block_unblock.Add("CONDITION", str_id);

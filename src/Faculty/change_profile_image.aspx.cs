@@ -61,9 +61,9 @@ public partial class Faculty_change_profile_image : System.Web.UI.Page
 
             if (allowed_exts.Contains(file_ext))
             {
-                int textlength = FileUpload_profile_image.PostedFile.ContentLength;
+                int file_size = FileUpload_profile_image.PostedFile.ContentLength;
 
-                if (textlength > 5242880)
+                if (file_size > 5242880)
                 {
                     Label_file_upload.Text = "You can upload only 5MB file.";
                     Label_file_upload.ForeColor = System.Drawing.Color.Red;
@@ -71,7 +71,7 @@ public partial class Faculty_change_profile_image : System.Web.UI.Page
                     return;
                 }
 
-                string user_id = Convert.ToInt32(Session["user_id"]).ToString();
+                int user_id = Convert.ToInt32(Session["user_id"]);
                 string profile_image_path = "images/faculty_profile_images/" + user_id + file_ext;
 
                 File.Delete(Server.MapPath("~/images/faculty_profile_images/") + user_id + file_ext);
@@ -81,10 +81,9 @@ public partial class Faculty_change_profile_image : System.Web.UI.Page
 
 
 
-                int user_id1 = Convert.ToInt32(Session["user_id"]);
-                string user_type1 = "faculty";
+                string user_type = "faculty";
 
-                bool profile_image = bl.chage_profile_image(profile_image_path, user_id1, user_type1);
+                bool profile_image = bl.chage_profile_image(profile_image_path, user_id, user_type);
                 if (profile_image)
                 {
                     Label_file_upload.Text = "Your profile image changed successfully.";

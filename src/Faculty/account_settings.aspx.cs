@@ -73,14 +73,14 @@ public partial class Faculty_account_settings : System.Web.UI.Page
             string email = TextBox_email.Text.Replace("'", "''");
             string qualification = dropdownlist_qualification.SelectedItem.ToString().Replace("'", "''");
 
-            Hashtable student_detail = new Hashtable();
+            Hashtable faculty_detail = new Hashtable();
             string UPDATE_VALUE = "first_name = '" + first_name + "', last_name = '" + last_name + "', email = '" + email + "', qualification = '" + qualification + "'";
             string CONDITION = "user_id=" + user_id;
 
-            student_detail.Add("TABLENAME", "faculty");
-            student_detail.Add("UPDATEVALUE", UPDATE_VALUE);
-            student_detail.Add("CONDITION", CONDITION);
-            int status = bl.update(student_detail);
+            faculty_detail.Add("TABLENAME", "faculty");
+            faculty_detail.Add("UPDATEVALUE", UPDATE_VALUE);
+            faculty_detail.Add("CONDITION", CONDITION);
+            int status = bl.update(faculty_detail);
             if (status == 1)
             {
 

@@ -158,12 +158,12 @@ public partial class Faculty_add_materials : System.Web.UI.Page
     /********delete***********/
     public void DeleteData(string id)
     {
-        Hashtable student_group_detail = new Hashtable();
+        Hashtable material_detail = new Hashtable();
         string CONDITION = "ID=" + id;
 
-        student_group_detail.Add("TABLENAME", "subject_materials");
-        student_group_detail.Add("CONDITION", CONDITION);
-        bl.delete(student_group_detail);
+        material_detail.Add("TABLENAME", "subject_materials");
+        material_detail.Add("CONDITION", CONDITION);
+        bl.delete(material_detail);
     }
 
     protected void GridView_materials_PageIndexChanging(object sender, GridViewPageEventArgs e)

@@ -87,12 +87,12 @@ public partial class Faculty_add_question : System.Web.UI.Page
     /********delete***********/
     public void DeleteData(string question_id)
     {
-        Hashtable student_group_detail = new Hashtable();
+        Hashtable question_detail = new Hashtable();
         string CONDITION = "question_id=" + question_id;
 
-        student_group_detail.Add("TABLENAME", "questions");
-        student_group_detail.Add("CONDITION", CONDITION);
-        bl.delete(student_group_detail);
+        question_detail.Add("TABLENAME", "questions");
+        question_detail.Add("CONDITION", CONDITION);
+        bl.delete(question_detail);
     }
     /***********Grid view row command********/
     protected void GridView_edit_question_RowCommand(object sender, GridViewCommandEventArgs e)

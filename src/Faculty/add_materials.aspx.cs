@@ -57,8 +57,6 @@ public partial class Faculty_add_materials : System.Web.UI.Page
 
             if (acceptedFileTypes.Contains(checkfiletype))
             {
-                int fileSize = FileUpload_add_materials.PostedFile.ContentLength;
-
                 var uniqueid = DateTime.Now.ToString("ddMMyyyyhhmmssffff");
                 string filepath = "materials/" + uniqueid + checkfiletype;
 

@@ -133,7 +133,7 @@ public partial class Faculty_add_question : System.Web.UI.Page
         Panel_edit_new_question.Visible = true;
 
         HiddenField_save_type.Value = "insert";
-        TextBox_question_id.Text = (Convert.ToInt32(bl.getlatestid("questions"))+1).ToString();
+        TextBox_question_id.Text = (bl.getlatestid("questions") + 1).ToString();
         TextBox_fk_subject_id.Text = Session["subject_id"].ToString();
         TextBox_question.Text = null;
         TextBox_optionA.Text = null;
@@ -231,7 +231,7 @@ public partial class Faculty_add_question : System.Web.UI.Page
     /********refresh add new question form********/
     public void refresh_add_new_question()
     {
-        TextBox_question_id.Text = (Convert.ToInt32(bl.getlatestid("questions")) + 1).ToString();
+        TextBox_question_id.Text = (bl.getlatestid("questions") + 1).ToString();
         TextBox_question.Text = null;
         TextBox_optionA.Text = null;
         TextBox_optionB.Text = null;

@@ -49,7 +49,7 @@ public partial class Faculty_change_password : System.Web.UI.Page
     /******new password length check******/
     protected void CustomValidator_password_length_ServerValidate(object source, ServerValidateEventArgs args)
     {
-        if (Convert.ToString(TextBox_new_password.Text).Length < 6)
+        if (TextBox_new_password.Text.Length < 6)
         {
             args.IsValid = false;
         }
